@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class dontdistroy : MonoBehaviour {
+
+    void Awake()
+    {
+        // Passing the component still keeps its whole GameObject alive across scene loads.
+        DontDestroyOnLoad(this);
+    }
+
+}
