@@ -21,6 +21,10 @@ public class mousePress : MonoBehaviour
             uiTrack.text=playerVar.traseu+" ("+tracksAndCarss.getTypeOfTrack(0)+")";
             playerVar.idMasina=0;
             playerVar.idTraseu=0;
+            noCar=0;
+            noTrack=0;
+            uiLaps.text=laps.ToString();
+            playerVar.laps=laps;
         }
     }
     public void nextLap()
