@@ -2,7 +2,6 @@
 // typed line is a menu button's method sent to MainMenu, or "click NAME" for a mouse click; after
 // each line one frame runs and the scene is printed.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class Program {

@@ -20,7 +20,7 @@ public class Object {
     {
         var prefab = (GameObject)original;
         var copy = new GameObject(prefab.name + "(Clone)") { tag = prefab.tag };
-        foreach (var c in prefab.components.Skip(1))
+        foreach (var c in prefab.components.Where(c => c is not Transform))
             copy.Add((Component)c.MemberwiseClone());
         copy.GetComponent<Transform>().position = position;
         return copy;
