@@ -29,7 +29,7 @@ public class load : MonoBehaviour {
                     Destroy(GameObject.Find("/MainMenu"));
                     // pozitii and rotatie are indexed by idTraseu, so both need an entry for every
                     // track.
-                    Instantiate(Resources.Load("cars/" + objPlayer.masina), new Vector3(obj2.pozitii[objPlayer.idTraseu].x, obj2.pozitii[objPlayer.idTraseu].y, obj2.pozitii[objPlayer.idTraseu].z), new Quaternion(0f, 0f, 0f, 0f));
+                    Instantiate(Resources.Load("cars/" + objPlayer.masina), new Vector3(obj2.pozitii[objPlayer.idTraseu].x, obj2.pozitii[objPlayer.idTraseu].y, obj2.pozitii[objPlayer.idTraseu].z), Quaternion.identity);
                     GameObject.Find(objPlayer.masina + "(Clone)").GetComponent<Transform>().Rotate(0f, obj2.rotatie[objPlayer.idTraseu].y, 0f);
                     // The car prefab must carry a CarControl.
                     menuRace.Cars[0] = (CarControl)GameObject.Find(objPlayer.masina + "(Clone)").GetComponent<CarControl>();

@@ -12,10 +12,12 @@ public class Object {
 
     public static Object Instantiate(Object original)
     {
-        return Instantiate(original, ((GameObject)original).GetComponent<Transform>().position, new Quaternion());
+        var t = ((GameObject)original).GetComponent<Transform>();
+        var copy = (GameObject)Instantiate(original, t.position, Quaternion.identity);
+        copy.GetComponent<Transform>().eulerAngles = t.eulerAngles;
+        return copy;
     }
 
-    // The turn is not applied: the game passes only a zero one and turns with Transform.Rotate.
     public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
     {
         var prefab = (GameObject)original;
@@ -23,6 +25,7 @@ public class Object {
         foreach (var c in prefab.components.Where(c => c is not Transform))
             copy.Add((Component)c.MemberwiseClone());
         copy.GetComponent<Transform>().position = position;
+        copy.GetComponent<Transform>().eulerAngles = rotation.eulerAngles;
         return copy;
     }
 
@@ -149,10 +152,27 @@ public struct Vector3 {
     public override string ToString() => $"({x}, {y}, {z})";
 }
 
-// Holds nothing: no turn is read from it.
 public struct Quaternion {
+    public static Quaternion identity => new(0f, 0f, 0f, 1f);
+    float x, y, z, w;
+
     public Quaternion(float x, float y, float z, float w)
     {
+        this.x = x;
+        this.y = y;
+        this.z = z;
+        this.w = w;
+    }
+
+    // Degrees from 0 to 360, turned about z, then x, then y; a zero quaternion is no turn and gives NaN.
+    internal Vector3 eulerAngles
+    {
+        get
+        {
+            float l = MathF.Sqrt(x * x + y * y + z * z + w * w), a = x / l, b = y / l, c = z / l, d = w / l;
+            float Deg(float r) => (r * 180f / MathF.PI + 360f) % 360f;
+            return new Vector3(Deg(MathF.Asin(2 * (d * a - b * c))), Deg(MathF.Atan2(2 * (a * c + d * b), 1 - 2 * (a * a + b * b))), Deg(MathF.Atan2(2 * (a * b + d * c), 1 - 2 * (a * a + c * c))));
+        }
     }
 }
 
