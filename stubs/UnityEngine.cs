@@ -164,7 +164,7 @@ public struct Quaternion {
         this.w = w;
     }
 
-    // Degrees from 0 to 360, turned about z, then x, then y; a zero quaternion is no turn and gives NaN.
+    // Degrees from 0 to 360, turned about z, then x, then y; a zero quaternion is no valid rotation and gives NaN.
     internal Vector3 eulerAngles
     {
         get
