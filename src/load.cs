@@ -15,7 +15,7 @@ public class load : MonoBehaviour {
                 {
                     // Set before loading so the track and car are spawned only once.
                     loaded = true;
-                    starts obj2 = GameObject.Find("Starts").GetComponent<starts>();
+                    starts objStarts = GameObject.Find("Starts").GetComponent<starts>();
                     player objPlayer = GameObject.Find("player").GetComponent<player>();
                     Instantiate(Resources.Load("tracks/" + objPlayer.traseu));
                     // Unity names a spawned copy after its prefab plus "(Clone)", so the prefab
@@ -29,8 +29,8 @@ public class load : MonoBehaviour {
                     Destroy(GameObject.Find("/MainMenu"));
                     // pozitii and rotatie are indexed by idTraseu, so both need an entry for every
                     // track.
-                    Instantiate(Resources.Load("cars/" + objPlayer.masina), new Vector3(obj2.pozitii[objPlayer.idTraseu].x, obj2.pozitii[objPlayer.idTraseu].y, obj2.pozitii[objPlayer.idTraseu].z), Quaternion.identity);
-                    GameObject.Find(objPlayer.masina + "(Clone)").GetComponent<Transform>().Rotate(0f, obj2.rotatie[objPlayer.idTraseu].y, 0f);
+                    Instantiate(Resources.Load("cars/" + objPlayer.masina), new Vector3(objStarts.pozitii[objPlayer.idTraseu].x, objStarts.pozitii[objPlayer.idTraseu].y, objStarts.pozitii[objPlayer.idTraseu].z), Quaternion.identity);
+                    GameObject.Find(objPlayer.masina + "(Clone)").GetComponent<Transform>().Rotate(0f, objStarts.rotatie[objPlayer.idTraseu].y, 0f);
                     // The car prefab must carry a CarControl.
                     menuRace.Cars[0] = (CarControl)GameObject.Find(objPlayer.masina + "(Clone)").GetComponent<CarControl>();
                     menuRaceObj.active = true;
