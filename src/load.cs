@@ -29,10 +29,10 @@ public class load : MonoBehaviour {
                     Destroy(GameObject.Find("/MainMenu"));
                     // pozitii and rotatie are indexed by idTraseu, so both need an entry for every
                     // track.
-                    Instantiate(Resources.Load("cars/" + objPlayer.masina), new Vector3(objStarts.pozitii[objPlayer.idTraseu].x, objStarts.pozitii[objPlayer.idTraseu].y, objStarts.pozitii[objPlayer.idTraseu].z), Quaternion.identity);
+                    Instantiate(Resources.Load("cars/" + objPlayer.masina), objStarts.pozitii[objPlayer.idTraseu], Quaternion.identity);
                     GameObject.Find(objPlayer.masina + "(Clone)").GetComponent<Transform>().Rotate(0f, objStarts.rotatie[objPlayer.idTraseu].y, 0f);
                     // The car prefab must carry a CarControl.
-                    menuRace.Cars[0] = (CarControl)GameObject.Find(objPlayer.masina + "(Clone)").GetComponent<CarControl>();
+                    menuRace.Cars[0] = GameObject.Find(objPlayer.masina + "(Clone)").GetComponent<CarControl>();
                     menuRaceObj.active = true;
                 }
             }
