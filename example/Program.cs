@@ -7,15 +7,15 @@ using UnityEngine;
 public static class Program {
     public static void Main()
     {
-        for (int i = 0; i < tracksAndCarss.getNrOfCars(); i++)
+        for (int i = 0; i < tracksAndCars.getNrOfCars(); i++)
         {
-            Resources.Prefab("menuCars/" + tracksAndCarss.getCar(i) + " menu");
-            Resources.Prefab("cars/" + tracksAndCarss.getCar(i)).AddComponent<CarControl>();
+            Resources.Prefab("menuCars/" + tracksAndCars.getCar(i) + " menu");
+            Resources.Prefab("cars/" + tracksAndCars.getCar(i)).AddComponent<CarControl>();
         }
-        for (int i = 0; i < tracksAndCarss.getNrOfTracks(); i++)
+        for (int i = 0; i < tracksAndCars.getNrOfTracks(); i++)
         {
-            Resources.Prefab("tracks/" + tracksAndCarss.getTrack(i)).AddComponent<haveRoad>().road = tracksAndCarss.getTypeOfTrack(i) == "Asphalt";
-            Resources.Prefab("tracks/Roads/" + tracksAndCarss.getTrack(i));
+            Resources.Prefab("tracks/" + tracksAndCars.getTrack(i)).AddComponent<haveRoad>().road = tracksAndCars.getTypeOfTrack(i) == "Asphalt";
+            Resources.Prefab("tracks/Roads/" + tracksAndCars.getTrack(i));
         }
         Application.levels = new() { ("Menu", Menu), ("Racing", Racing) };
         Application.isPlaying = true;
@@ -43,7 +43,7 @@ public static class Program {
         var s = new GameObject("Starts");
         var st = s.AddComponent<starts>();
         s.AddComponent<dontdistroy>();
-        int n = tracksAndCarss.getNrOfTracks();
+        int n = tracksAndCars.getNrOfTracks();
         st.pozitii = new Vector3[n];
         st.rotatie = new Vector3[n];
         for (int i = 0; i < n; i++)

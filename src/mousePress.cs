@@ -14,11 +14,11 @@ public class mousePress : MonoBehaviour
     {
         if (menu == true)
         {
-            Instantiate(Resources.Load("menuCars/"+tracksAndCarss.getCar(0)+" menu"));
-            playerVar.masina=tracksAndCarss.getCar(0);
-            playerVar.traseu=tracksAndCarss.getTrack(0);
+            Instantiate(Resources.Load("menuCars/"+tracksAndCars.getCar(0)+" menu"));
+            playerVar.masina=tracksAndCars.getCar(0);
+            playerVar.traseu=tracksAndCars.getTrack(0);
             uiCar.text=playerVar.masina;
-            uiTrack.text=playerVar.traseu+" ("+tracksAndCarss.getTypeOfTrack(0)+")";
+            uiTrack.text=playerVar.traseu+" ("+tracksAndCars.getTypeOfTrack(0)+")";
             playerVar.idMasina=0;
             playerVar.idTraseu=0;
             noCar=0;
@@ -51,8 +51,8 @@ public class mousePress : MonoBehaviour
         {
           deleteAllMenuCars();
           noCar--;
-          uiCar.text=tracksAndCarss.getCar(noCar);
-          Instantiate(Resources.Load("menuCars/"+tracksAndCarss.getCar(noCar)+" menu"));
+          uiCar.text=tracksAndCars.getCar(noCar);
+          Instantiate(Resources.Load("menuCars/"+tracksAndCars.getCar(noCar)+" menu"));
           playerVar.masina=uiCar.text;
           playerVar.idMasina=noCar;
           
@@ -61,12 +61,12 @@ public class mousePress : MonoBehaviour
     }
     public void nextCar()
     {  
-            if(noCar<tracksAndCarss.getNrOfCars()-1 )
+            if(noCar<tracksAndCars.getNrOfCars()-1 )
         { 
             deleteAllMenuCars();
             noCar++;
-            uiCar.text=tracksAndCarss.getCar(noCar);
-            Instantiate(Resources.Load("menuCars/"+tracksAndCarss.getCar(noCar)+" menu"));
+            uiCar.text=tracksAndCars.getCar(noCar);
+            Instantiate(Resources.Load("menuCars/"+tracksAndCars.getCar(noCar)+" menu"));
             playerVar.masina=uiCar.text;
             playerVar.idMasina=noCar;
 
@@ -80,18 +80,18 @@ public class mousePress : MonoBehaviour
         noTrack--;
         }
 
-        uiTrack.text=tracksAndCarss.getTrack(noTrack)+" ("+tracksAndCarss.getTypeOfTrack(noTrack)+")";
-         playerVar.traseu=tracksAndCarss.getTrack(noTrack);
+        uiTrack.text=tracksAndCars.getTrack(noTrack)+" ("+tracksAndCars.getTypeOfTrack(noTrack)+")";
+         playerVar.traseu=tracksAndCars.getTrack(noTrack);
          playerVar.idTraseu=noTrack;
     }
     public void nextTrack()
     {
-        if(noTrack<tracksAndCarss.getNrOfTracks()-1)
+        if(noTrack<tracksAndCars.getNrOfTracks()-1)
         {
         noTrack++;
         }
-        uiTrack.text=tracksAndCarss.getTrack(noTrack)+" ("+tracksAndCarss.getTypeOfTrack(noTrack)+")";
-        playerVar.traseu=tracksAndCarss.getTrack(noTrack);
+        uiTrack.text=tracksAndCars.getTrack(noTrack)+" ("+tracksAndCars.getTypeOfTrack(noTrack)+")";
+        playerVar.traseu=tracksAndCars.getTrack(noTrack);
         playerVar.idTraseu=noTrack;
     }
    

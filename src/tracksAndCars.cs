@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public static class tracksAndCarss {
+public static class tracksAndCars {
     static string[] masini = { "Dag FX", "Rengan Mondu", "Scandar M", "Vristo MH500", "Petrikmit 939" };
     static string[] trasee = { "DackTrack", "Hard Off Road", "Mountain Race", "Rally Track", "Unite M" };
     /// <summary>
